@@ -51,7 +51,10 @@ public static class Host
         for (int i = (int)Math.Round(seconds / Engine.frameTime); i > 0; i--) Engine.Step();
     }
 
-    /// <summary>As a finger on the object: pointer down, held for the given time while frames run, pointer up, then the button's click.</summary>
+    /// <summary>
+    /// As a finger on the object: a frame with the finger still up (a real press always follows one),
+    /// pointer down, held for the given time while frames run, pointer up, then the button's click.
+    /// </summary>
     public static void Click(string path, float seconds = 0.1f, bool lob = false)
     {
         GameObject target = Find(path);
@@ -60,6 +63,7 @@ public static class Host
             Console.WriteLine("no object " + path);
             return;
         }
+        Engine.Step();
         var pointer = new PointerEventData();
         foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>()) handler.OnPointerDown(pointer);
         Input.SetMouseButton(0, true);

@@ -119,6 +119,7 @@ public static class Scenes
             GameObject button = Child(panel, colour == "Orange" ? "ButtonOrang" : "Button" + colour);
             button.AddComponent<Button>();
             button.AddComponent<Image>();
+            button.AddComponent<HoldButton>();
         }
         Add<Button>(canvas, "ButtonHome");
         Add<Button>(canvas, "ButtonRestart");
