@@ -184,7 +184,7 @@ namespace UnityEngine
         internal int scene;
         public float progress { get; private set; }
         public bool isDone { get; private set; }
-        public bool allowSceneActivation;
+        public bool allowSceneActivation = true;
 
         /// <summary>Loads 0.3 a frame up to 0.9, where it holds until activation is allowed.</summary>
         internal void Advance()
