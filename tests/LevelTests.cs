@@ -12,6 +12,13 @@ public class LevelTests
         Assert.Equal(level, Play.Scene);
     }
 
+    static void RunToEnd(string level, int score)
+    {
+        StartLevel(level);
+        GameManager.instance.score = score;
+        Host.Wait(6);
+    }
+
     [Theory]
     [InlineData("1", "Music1")]
     [InlineData("4", "Music3")]
@@ -109,9 +116,7 @@ public class LevelTests
     [InlineData(351, 3)]
     public void WinSavesScoreUnlocksNextLevelAndStoresStars(int score, int stars)
     {
-        StartLevel("1");
-        GameManager.instance.score = score;
-        Host.Wait(6);
+        RunToEnd("1", score);
         Assert.Equal("You Win", Play.Text("Canvas/ResultPanel/Text"));
         Assert.True(Play.Shown("Canvas/ResultPanel/ButtonNextLevel") && Play.Shown("CameraEnd") && !Play.Shown("Camera"));
         Assert.Equal((score, 1, stars), (Play.Pref("SetScoreLevel_1"), Play.Pref("Level_2"), Play.Pref("SetStar_1")));
@@ -124,9 +129,7 @@ public class LevelTests
     [Fact]
     public void LossSavesNothingAndHidesNext()
     {
-        StartLevel("1");
-        GameManager.instance.score = 99;
-        Host.Wait(6);
+        RunToEnd("1", 99);
         Assert.Equal("You Lose", Play.Text("Canvas/ResultPanel/Text"));
         Assert.False(Play.Shown("Canvas/ResultPanel/ButtonNextLevel"));
         Assert.Equal((0, 0, 0), (Play.Pref("SetScoreLevel_1"), Play.Pref("Level_2"), Play.Pref("SetStar_1")));
@@ -136,9 +139,7 @@ public class LevelTests
     [Fact]
     public void LastLevelWinSaysComingSoonAndHidesNext()
     {
-        StartLevel("20");
-        GameManager.instance.score = 401;
-        Host.Wait(6);
+        RunToEnd("20", 401);
         Assert.Equal("New Level Coming Soon", Play.Text("Canvas/ResultPanel/Text"));
         Assert.False(Play.Shown("Canvas/ResultPanel/ButtonNextLevel"));
         Assert.Equal((401, 3), (Play.Pref("SetScoreLevel_20"), Play.Pref("SetStar_20")));
@@ -187,9 +188,7 @@ public class LevelTests
     [InlineData("ButtonRetry", "1")]
     public void AfterAWinNextAndRetryShowTheAdAndLoadTheirLevel(string button, string level)
     {
-        StartLevel("1");
-        GameManager.instance.score = 100;
-        Host.Wait(6);
+        RunToEnd("1", 100);
         Host.Click("Canvas/ResultPanel/" + button);
         Host.Wait(0.1f);
         Assert.Contains("interstitial shown", Play.Log.ToString());
