@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -20,10 +21,10 @@ public static class Scenes
     /// <summary>Adds the scenes in build order: MainMenu, LevelMap, Loading, then levels 1 to 20.</summary>
     public static void AddAll()
     {
-        UnityEngine.SceneManagement.SceneManager.AddScene("MainMenu", MainMenu);
-        UnityEngine.SceneManagement.SceneManager.AddScene("LevelMap", LevelMap);
-        UnityEngine.SceneManagement.SceneManager.AddScene("Loading", Loading);
-        for (int n = 1; n <= 20; n++) UnityEngine.SceneManagement.SceneManager.AddScene(n.ToString(), Level);
+        SceneManager.AddScene("MainMenu", MainMenu);
+        SceneManager.AddScene("LevelMap", LevelMap);
+        SceneManager.AddScene("Loading", Loading);
+        for (int n = 1; n <= 20; n++) SceneManager.AddScene(n.ToString(), Level);
     }
 
     static GameObject Child(GameObject parent, string name, bool active = true)
@@ -66,10 +67,11 @@ public static class Scenes
         for (int n = 1; n <= 20; n++)
         {
             GameObject level = Child(map, n.ToString());
-            level.AddComponent<Button>().enabled = n == 1;
+            Button button = level.AddComponent<Button>();
+            button.enabled = n == 1;
+            button.onClick.AddListener(() => levels.SelectLevel(level));
             level.AddComponent<Image>().color = n == 1 ? Color.white : Color.grey;
             for (int s = 1; s <= 3; s++) Child(level, "star" + s, false);
-            level.GetComponent<Button>().onClick.AddListener(() => levels.SelectLevel(level));
         }
         var back = new GameObject("Back");
         back.AddComponent<Button>().onClick.AddListener(() => levels.SelectLevel(back));
