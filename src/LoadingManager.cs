@@ -20,10 +20,9 @@ public class LoadingManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Random.Range with int arguments excludes the upper bound, so the index is 0, 1 or 2.
-        // Only the first three tips are ever shown, and Advice needs at least three entries or
-        // this throws.
-        AdviceText.text = Advice[Random.Range(0, 3)];
+        // Random.Range with int arguments excludes the upper bound, so any tip in Advice can be
+        // shown, and Advice needs at least one entry or this throws.
+        AdviceText.text = Advice[Random.Range(0, Advice.Length)];
         // Reads the scene name that LeadLevel stored; this relies on LoadManager.instance
         // surviving the move into this scene.
         StartCoroutine(LoadingScreen(LoadManager.instance.levelIndex));

@@ -158,17 +158,18 @@ public class Player : MonoBehaviour
 
         scoreText.text = "Score: " + GameManager.instance.score;
 
-        // On Android the back button reports as Escape.
-        if (Input.GetKeyDown( KeyCode.Escape ))
-        {
-            BackToMainMenu( );
-        }
-
     }
 
     void Update( )
     {
         GameProc( );
+
+        // On Android the back button reports as Escape. Key-down lasts one frame, so it is read
+        // here, once a frame, and not in FixedUpdate, which a frame may run zero or several times.
+        if (Input.GetKeyDown( KeyCode.Escape ))
+        {
+            BackToMainMenu( );
+        }
     }
 
     public float getPositionX( )

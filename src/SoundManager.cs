@@ -14,8 +14,9 @@ public class SoundManager : MonoBehaviour
     private void Awake()
     {
         // Only the first SoundManager is kept and survives scene loads. A later copy destroys its
-        // own object.
+        // own object, which Unity does only at the end of the frame, so it stops here.
         MakeSingleten();
+        if (instance != this) return;
         foreach(Sounds s in sounds)
         {
             s.source = gameObject.AddComponent<AudioSource>();

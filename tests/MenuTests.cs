@@ -92,16 +92,17 @@ public class MenuTests
     }
 
     [Fact]
-    public void LoadingTipIsOneOfTheFirstThree()
+    public void LoadingShowsEveryTipOfTheList()
     {
         Play.Boot();
-        var first = new HashSet<string>(Scenes.Tips[..3]);
-        for (int i = 0; i < 40; i++)
+        var shown = new HashSet<string>();
+        for (int i = 0; i < 80; i++)
         {
             LoadManager.instance.LeadLevel("MainMenu");
             Host.Wait(0.04f);
-            Assert.Contains(Play.Text("Canvas/TextAdvice"), first);
+            shown.Add(Play.Text("Canvas/TextAdvice"));
         }
+        Assert.Equal(new HashSet<string>(Scenes.Tips), shown);
     }
 
     [Fact]
