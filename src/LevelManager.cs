@@ -14,29 +14,29 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     private GameObject b1, b2, b3, b4, b5, b6, b7, b8, b9, b10, b11, b12, b13, b14, b15, b16, b17, b18, b19, b20;
     /// <summary>
-    /// Star objects for each level, named startN_M for level N and star M. They are only ever
+    /// Star objects for each level, named starN_M for level N and star M. They are only ever
     /// switched on here, so the scene must start with all stars inactive or extra stars will show.
     /// </summary>
-    private GameObject start1_1, start1_2, start1_3;
-    private GameObject start2_1, start2_2, start2_3;
-    private GameObject start3_1, start3_2, start3_3;
-    private GameObject start4_1, start4_2, start4_3;
-    private GameObject start5_1, start5_2, start5_3;
-    private GameObject start6_1, start6_2, start6_3;
-    private GameObject start7_1, start7_2, start7_3;
-    private GameObject start8_1, start8_2, start8_3;
-    private GameObject start9_1, start9_2, start9_3;
-    private GameObject start10_1, start10_2, start10_3;
-    private GameObject start11_1, start11_2, start11_3;
-    private GameObject start12_1, start12_2, start12_3;
-    private GameObject start13_1, start13_2, start13_3;
-    private GameObject start14_1, start14_2, start14_3;
-    private GameObject start15_1, start15_2, start15_3;
-    private GameObject start16_1, start16_2, start16_3;
-    private GameObject start17_1, start17_2, start17_3;
-    private GameObject start18_1, start18_2, start18_3;
-    private GameObject start19_1, start19_2, start19_3;
-    private GameObject start20_1, start20_2, start20_3;
+    private GameObject star1_1, star1_2, star1_3;
+    private GameObject star2_1, star2_2, star2_3;
+    private GameObject star3_1, star3_2, star3_3;
+    private GameObject star4_1, star4_2, star4_3;
+    private GameObject star5_1, star5_2, star5_3;
+    private GameObject star6_1, star6_2, star6_3;
+    private GameObject star7_1, star7_2, star7_3;
+    private GameObject star8_1, star8_2, star8_3;
+    private GameObject star9_1, star9_2, star9_3;
+    private GameObject star10_1, star10_2, star10_3;
+    private GameObject star11_1, star11_2, star11_3;
+    private GameObject star12_1, star12_2, star12_3;
+    private GameObject star13_1, star13_2, star13_3;
+    private GameObject star14_1, star14_2, star14_3;
+    private GameObject star15_1, star15_2, star15_3;
+    private GameObject star16_1, star16_2, star16_3;
+    private GameObject star17_1, star17_2, star17_3;
+    private GameObject star18_1, star18_2, star18_3;
+    private GameObject star19_1, star19_2, star19_3;
+    private GameObject star20_1, star20_2, star20_3;
     // Start is called before the first frame update
     void Start()
     {
@@ -68,106 +68,106 @@ public class LevelManager : MonoBehaviour
 
         // The paths are relative to this object, so "1/star1" is the star1 child of button "1".
         // The star children must keep exactly these names.
-        start1_1 = gameObject.transform.Find("1/star1").gameObject;
-        start1_2 = gameObject.transform.Find("1/star2").gameObject;
-        start1_3 = gameObject.transform.Find("1/star3").gameObject;
+        star1_1 = gameObject.transform.Find("1/star1").gameObject;
+        star1_2 = gameObject.transform.Find("1/star2").gameObject;
+        star1_3 = gameObject.transform.Find("1/star3").gameObject;
 
-        start2_1 = gameObject.transform.Find("2/star1").gameObject;
-        start2_2 = gameObject.transform.Find("2/star2").gameObject;
-        start2_3 = gameObject.transform.Find("2/star3").gameObject;
+        star2_1 = gameObject.transform.Find("2/star1").gameObject;
+        star2_2 = gameObject.transform.Find("2/star2").gameObject;
+        star2_3 = gameObject.transform.Find("2/star3").gameObject;
 
-        start3_1 = gameObject.transform.Find("3/star1").gameObject;
-        start3_2 = gameObject.transform.Find("3/star2").gameObject;
-        start3_3 = gameObject.transform.Find("3/star3").gameObject;
+        star3_1 = gameObject.transform.Find("3/star1").gameObject;
+        star3_2 = gameObject.transform.Find("3/star2").gameObject;
+        star3_3 = gameObject.transform.Find("3/star3").gameObject;
 
-        start4_1 = gameObject.transform.Find("4/star1").gameObject;
-        start4_2 = gameObject.transform.Find("4/star2").gameObject;
-        start4_3 = gameObject.transform.Find("4/star3").gameObject;
+        star4_1 = gameObject.transform.Find("4/star1").gameObject;
+        star4_2 = gameObject.transform.Find("4/star2").gameObject;
+        star4_3 = gameObject.transform.Find("4/star3").gameObject;
 
-        start5_1 = gameObject.transform.Find("5/star1").gameObject;
-        start5_2 = gameObject.transform.Find("5/star2").gameObject;
-        start5_3 = gameObject.transform.Find("5/star3").gameObject;
+        star5_1 = gameObject.transform.Find("5/star1").gameObject;
+        star5_2 = gameObject.transform.Find("5/star2").gameObject;
+        star5_3 = gameObject.transform.Find("5/star3").gameObject;
 
-        start6_1 = gameObject.transform.Find("6/star1").gameObject;
-        start6_2 = gameObject.transform.Find("6/star2").gameObject;
-        start6_3 = gameObject.transform.Find("6/star3").gameObject;
+        star6_1 = gameObject.transform.Find("6/star1").gameObject;
+        star6_2 = gameObject.transform.Find("6/star2").gameObject;
+        star6_3 = gameObject.transform.Find("6/star3").gameObject;
 
-        start7_1 = gameObject.transform.Find("7/star1").gameObject;
-        start7_2 = gameObject.transform.Find("7/star2").gameObject;
-        start7_3 = gameObject.transform.Find("7/star3").gameObject;
+        star7_1 = gameObject.transform.Find("7/star1").gameObject;
+        star7_2 = gameObject.transform.Find("7/star2").gameObject;
+        star7_3 = gameObject.transform.Find("7/star3").gameObject;
 
-        start8_1 = gameObject.transform.Find("8/star1").gameObject;
-        start8_2 = gameObject.transform.Find("8/star2").gameObject;
-        start8_3 = gameObject.transform.Find("8/star3").gameObject;
+        star8_1 = gameObject.transform.Find("8/star1").gameObject;
+        star8_2 = gameObject.transform.Find("8/star2").gameObject;
+        star8_3 = gameObject.transform.Find("8/star3").gameObject;
 
-        start9_1 = gameObject.transform.Find("9/star1").gameObject;
-        start9_2 = gameObject.transform.Find("9/star2").gameObject;
-        start9_3 = gameObject.transform.Find("9/star3").gameObject;
+        star9_1 = gameObject.transform.Find("9/star1").gameObject;
+        star9_2 = gameObject.transform.Find("9/star2").gameObject;
+        star9_3 = gameObject.transform.Find("9/star3").gameObject;
 
-        start10_1 = gameObject.transform.Find("10/star1").gameObject;
-        start10_2 = gameObject.transform.Find("10/star2").gameObject;
-        start10_3 = gameObject.transform.Find("10/star3").gameObject;
+        star10_1 = gameObject.transform.Find("10/star1").gameObject;
+        star10_2 = gameObject.transform.Find("10/star2").gameObject;
+        star10_3 = gameObject.transform.Find("10/star3").gameObject;
 
-        start11_1 = gameObject.transform.Find("11/star1").gameObject;
-        start11_2 = gameObject.transform.Find("11/star2").gameObject;
-        start11_3 = gameObject.transform.Find("11/star3").gameObject;
+        star11_1 = gameObject.transform.Find("11/star1").gameObject;
+        star11_2 = gameObject.transform.Find("11/star2").gameObject;
+        star11_3 = gameObject.transform.Find("11/star3").gameObject;
 
-        start12_1 = gameObject.transform.Find("12/star1").gameObject;
-        start12_2 = gameObject.transform.Find("12/star2").gameObject;
-        start12_3 = gameObject.transform.Find("12/star3").gameObject;
+        star12_1 = gameObject.transform.Find("12/star1").gameObject;
+        star12_2 = gameObject.transform.Find("12/star2").gameObject;
+        star12_3 = gameObject.transform.Find("12/star3").gameObject;
 
-        start13_1 = gameObject.transform.Find("13/star1").gameObject;
-        start13_2 = gameObject.transform.Find("13/star2").gameObject;
-        start13_3 = gameObject.transform.Find("13/star3").gameObject;
+        star13_1 = gameObject.transform.Find("13/star1").gameObject;
+        star13_2 = gameObject.transform.Find("13/star2").gameObject;
+        star13_3 = gameObject.transform.Find("13/star3").gameObject;
 
-        start14_1 = gameObject.transform.Find("14/star1").gameObject;
-        start14_2 = gameObject.transform.Find("14/star2").gameObject;
-        start14_3 = gameObject.transform.Find("14/star3").gameObject;
+        star14_1 = gameObject.transform.Find("14/star1").gameObject;
+        star14_2 = gameObject.transform.Find("14/star2").gameObject;
+        star14_3 = gameObject.transform.Find("14/star3").gameObject;
 
-        start15_1 = gameObject.transform.Find("15/star1").gameObject;
-        start15_2 = gameObject.transform.Find("15/star2").gameObject;
-        start15_3 = gameObject.transform.Find("15/star3").gameObject;
+        star15_1 = gameObject.transform.Find("15/star1").gameObject;
+        star15_2 = gameObject.transform.Find("15/star2").gameObject;
+        star15_3 = gameObject.transform.Find("15/star3").gameObject;
 
-        start16_1 = gameObject.transform.Find("16/star1").gameObject;
-        start16_2 = gameObject.transform.Find("16/star2").gameObject;
-        start16_3 = gameObject.transform.Find("16/star3").gameObject;
+        star16_1 = gameObject.transform.Find("16/star1").gameObject;
+        star16_2 = gameObject.transform.Find("16/star2").gameObject;
+        star16_3 = gameObject.transform.Find("16/star3").gameObject;
 
-        start17_1 = gameObject.transform.Find("17/star1").gameObject;
-        start17_2 = gameObject.transform.Find("17/star2").gameObject;
-        start17_3 = gameObject.transform.Find("17/star3").gameObject;
+        star17_1 = gameObject.transform.Find("17/star1").gameObject;
+        star17_2 = gameObject.transform.Find("17/star2").gameObject;
+        star17_3 = gameObject.transform.Find("17/star3").gameObject;
 
-        start18_1 = gameObject.transform.Find("18/star1").gameObject;
-        start18_2 = gameObject.transform.Find("18/star2").gameObject;
-        start18_3 = gameObject.transform.Find("18/star3").gameObject;
+        star18_1 = gameObject.transform.Find("18/star1").gameObject;
+        star18_2 = gameObject.transform.Find("18/star2").gameObject;
+        star18_3 = gameObject.transform.Find("18/star3").gameObject;
 
-        start19_1 = gameObject.transform.Find("19/star1").gameObject;
-        start19_2 = gameObject.transform.Find("19/star2").gameObject;
-        start19_3 = gameObject.transform.Find("19/star3").gameObject;
+        star19_1 = gameObject.transform.Find("19/star1").gameObject;
+        star19_2 = gameObject.transform.Find("19/star2").gameObject;
+        star19_3 = gameObject.transform.Find("19/star3").gameObject;
 
-        start20_1 = gameObject.transform.Find("20/star1").gameObject;
-        start20_2 = gameObject.transform.Find("20/star2").gameObject;
-        start20_3 = gameObject.transform.Find("20/star3").gameObject;
+        star20_1 = gameObject.transform.Find("20/star1").gameObject;
+        star20_2 = gameObject.transform.Find("20/star2").gameObject;
+        star20_3 = gameObject.transform.Find("20/star3").gameObject;
 
         // Level 1 has no unlock check, so its button is expected to be enabled and coloured in the
         // scene already; only its stars are set here.
         if (GameManager.instance.GetStar_1() == 1)
         {
-            start1_1.SetActive(true);
+            star1_1.SetActive(true);
         }
 
         // The star checks use separate ifs rather than else-if, but the values are mutually
         // exclusive, so at most one branch runs. A count of 0 or anything above 3 shows no stars.
         if (GameManager.instance.GetStar_1() == 2)
         {
-            start1_1.SetActive(true);
-            start1_2.SetActive(true);
+            star1_1.SetActive(true);
+            star1_2.SetActive(true);
         }
 
         if (GameManager.instance.GetStar_1() == 3)
         {
-            start1_1.SetActive(true);
-            start1_2.SetActive(true);
-            start1_3.SetActive(true);
+            star1_1.SetActive(true);
+            star1_2.SetActive(true);
+            star1_3.SetActive(true);
         }
 
         // A level is unlocked only when GetLevel_N returns exactly 1; any other value leaves the
@@ -184,20 +184,20 @@ public class LevelManager : MonoBehaviour
             // and star2 and leaves star3 as it is in the scene.
             if (GameManager.instance.GetStar_2() == 1)
             {
-                start2_1.SetActive(true);
+                star2_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_2() == 2)
             {
-                start2_1.SetActive(true);
-                start2_2.SetActive(true);
+                star2_1.SetActive(true);
+                star2_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_2() == 3)
             {
-                start2_1.SetActive(true);
-                start2_2.SetActive(true);
-                start2_3.SetActive(true);
+                star2_1.SetActive(true);
+                star2_2.SetActive(true);
+                star2_3.SetActive(true);
             }
         }
         
@@ -212,20 +212,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_3() == 1)
             {
-                start3_1.SetActive(true);
+                star3_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_3() == 2)
             {
-                start3_1.SetActive(true);
-                start3_2.SetActive(true);
+                star3_1.SetActive(true);
+                star3_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_3() == 3)
             {
-                start3_1.SetActive(true);
-                start3_2.SetActive(true);
-                start3_3.SetActive(true);
+                star3_1.SetActive(true);
+                star3_2.SetActive(true);
+                star3_3.SetActive(true);
             }
         }
 
@@ -238,20 +238,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_4() == 1)
             {
-                start4_1.SetActive(true);
+                star4_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_4() == 2)
             {
-                start4_1.SetActive(true);
-                start4_2.SetActive(true);
+                star4_1.SetActive(true);
+                star4_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_4() == 3)
             {
-                start4_1.SetActive(true);
-                start4_2.SetActive(true);
-                start4_3.SetActive(true);
+                star4_1.SetActive(true);
+                star4_2.SetActive(true);
+                star4_3.SetActive(true);
             }
         }
 
@@ -264,20 +264,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_5() == 1)
             {
-                start5_1.SetActive(true);
+                star5_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_5() == 2)
             {
-                start5_1.SetActive(true);
-                start5_2.SetActive(true);
+                star5_1.SetActive(true);
+                star5_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_5() == 3)
             {
-                start5_1.SetActive(true);
-                start5_2.SetActive(true);
-                start5_3.SetActive(true);
+                star5_1.SetActive(true);
+                star5_2.SetActive(true);
+                star5_3.SetActive(true);
             }
         }
 
@@ -290,20 +290,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_6() == 1)
             {
-                start6_1.SetActive(true);
+                star6_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_6() == 2)
             {
-                start6_1.SetActive(true);
-                start6_2.SetActive(true);
+                star6_1.SetActive(true);
+                star6_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_6() == 3)
             {
-                start6_1.SetActive(true);
-                start6_2.SetActive(true);
-                start6_3.SetActive(true);
+                star6_1.SetActive(true);
+                star6_2.SetActive(true);
+                star6_3.SetActive(true);
             }
         }
 
@@ -316,20 +316,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_7() == 1)
             {
-                start7_1.SetActive(true);
+                star7_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_7() == 2)
             {
-                start7_1.SetActive(true);
-                start7_2.SetActive(true);
+                star7_1.SetActive(true);
+                star7_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_7() == 3)
             {
-                start7_1.SetActive(true);
-                start7_2.SetActive(true);
-                start7_3.SetActive(true);
+                star7_1.SetActive(true);
+                star7_2.SetActive(true);
+                star7_3.SetActive(true);
             }
         }
 
@@ -342,20 +342,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_8() == 1)
             {
-                start8_1.SetActive(true);
+                star8_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_8() == 2)
             {
-                start8_1.SetActive(true);
-                start8_2.SetActive(true);
+                star8_1.SetActive(true);
+                star8_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_8() == 3)
             {
-                start8_1.SetActive(true);
-                start8_2.SetActive(true);
-                start8_3.SetActive(true);
+                star8_1.SetActive(true);
+                star8_2.SetActive(true);
+                star8_3.SetActive(true);
             }
         }
 
@@ -368,20 +368,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_9() == 1)
             {
-                start9_1.SetActive(true);
+                star9_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_9() == 2)
             {
-                start9_1.SetActive(true);
-                start9_2.SetActive(true);
+                star9_1.SetActive(true);
+                star9_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_9() == 3)
             {
-                start9_1.SetActive(true);
-                start9_2.SetActive(true);
-                start9_3.SetActive(true);
+                star9_1.SetActive(true);
+                star9_2.SetActive(true);
+                star9_3.SetActive(true);
             }
         }
 
@@ -394,20 +394,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_10() == 1)
             {
-                start10_1.SetActive(true);
+                star10_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_10() == 2)
             {
-                start10_1.SetActive(true);
-                start10_2.SetActive(true);
+                star10_1.SetActive(true);
+                star10_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_10() == 3)
             {
-                start10_1.SetActive(true);
-                start10_2.SetActive(true);
-                start10_3.SetActive(true);
+                star10_1.SetActive(true);
+                star10_2.SetActive(true);
+                star10_3.SetActive(true);
             }
         }
 
@@ -420,20 +420,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_11() == 1)
             {
-                start11_1.SetActive(true);
+                star11_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_11() == 2)
             {
-                start11_1.SetActive(true);
-                start11_2.SetActive(true);
+                star11_1.SetActive(true);
+                star11_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_11() == 3)
             {
-                start11_1.SetActive(true);
-                start11_2.SetActive(true);
-                start11_3.SetActive(true);
+                star11_1.SetActive(true);
+                star11_2.SetActive(true);
+                star11_3.SetActive(true);
             }
         }
 
@@ -446,20 +446,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_12() == 1)
             {
-                start12_1.SetActive(true);
+                star12_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_12() == 2)
             {
-                start12_1.SetActive(true);
-                start12_2.SetActive(true);
+                star12_1.SetActive(true);
+                star12_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_12() == 3)
             {
-                start12_1.SetActive(true);
-                start12_2.SetActive(true);
-                start12_3.SetActive(true);
+                star12_1.SetActive(true);
+                star12_2.SetActive(true);
+                star12_3.SetActive(true);
             }
         }
 
@@ -472,20 +472,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_13() == 1)
             {
-                start13_1.SetActive(true);
+                star13_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_13() == 2)
             {
-                start13_1.SetActive(true);
-                start13_2.SetActive(true);
+                star13_1.SetActive(true);
+                star13_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_13() == 3)
             {
-                start13_1.SetActive(true);
-                start13_2.SetActive(true);
-                start13_3.SetActive(true);
+                star13_1.SetActive(true);
+                star13_2.SetActive(true);
+                star13_3.SetActive(true);
             }
         }
 
@@ -498,20 +498,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_14() == 1)
             {
-                start14_1.SetActive(true);
+                star14_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_14() == 2)
             {
-                start14_1.SetActive(true);
-                start14_2.SetActive(true);
+                star14_1.SetActive(true);
+                star14_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_14() == 3)
             {
-                start14_1.SetActive(true);
-                start14_2.SetActive(true);
-                start14_3.SetActive(true);
+                star14_1.SetActive(true);
+                star14_2.SetActive(true);
+                star14_3.SetActive(true);
             }
         }
 
@@ -524,20 +524,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_15() == 1)
             {
-                start15_1.SetActive(true);
+                star15_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_15() == 2)
             {
-                start15_1.SetActive(true);
-                start15_2.SetActive(true);
+                star15_1.SetActive(true);
+                star15_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_15() == 3)
             {
-                start15_1.SetActive(true);
-                start15_2.SetActive(true);
-                start15_3.SetActive(true);
+                star15_1.SetActive(true);
+                star15_2.SetActive(true);
+                star15_3.SetActive(true);
             }
         }
 
@@ -550,20 +550,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_16() == 1)
             {
-                start16_1.SetActive(true);
+                star16_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_16() == 2)
             {
-                start16_1.SetActive(true);
-                start16_2.SetActive(true);
+                star16_1.SetActive(true);
+                star16_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_16() == 3)
             {
-                start16_1.SetActive(true);
-                start16_2.SetActive(true);
-                start16_3.SetActive(true);
+                star16_1.SetActive(true);
+                star16_2.SetActive(true);
+                star16_3.SetActive(true);
             }
         }
 
@@ -576,20 +576,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_17() == 1)
             {
-                start17_1.SetActive(true);
+                star17_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_17() == 2)
             {
-                start17_1.SetActive(true);
-                start17_2.SetActive(true);
+                star17_1.SetActive(true);
+                star17_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_17() == 3)
             {
-                start17_1.SetActive(true);
-                start17_2.SetActive(true);
-                start17_3.SetActive(true);
+                star17_1.SetActive(true);
+                star17_2.SetActive(true);
+                star17_3.SetActive(true);
             }
         }
 
@@ -602,20 +602,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_18() == 1)
             {
-                start18_1.SetActive(true);
+                star18_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_18() == 2)
             {
-                start18_1.SetActive(true);
-                start18_2.SetActive(true);
+                star18_1.SetActive(true);
+                star18_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_18() == 3)
             {
-                start18_1.SetActive(true);
-                start18_2.SetActive(true);
-                start18_3.SetActive(true);
+                star18_1.SetActive(true);
+                star18_2.SetActive(true);
+                star18_3.SetActive(true);
             }
         }
 
@@ -628,20 +628,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_19() == 1)
             {
-                start19_1.SetActive(true);
+                star19_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_19() == 2)
             {
-                start19_1.SetActive(true);
-                start19_2.SetActive(true);
+                star19_1.SetActive(true);
+                star19_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_19() == 3)
             {
-                start19_1.SetActive(true);
-                start19_2.SetActive(true);
-                start19_3.SetActive(true);
+                star19_1.SetActive(true);
+                star19_2.SetActive(true);
+                star19_3.SetActive(true);
             }
         }
 
@@ -654,20 +654,20 @@ public class LevelManager : MonoBehaviour
 
             if (GameManager.instance.GetStar_20() == 1)
             {
-                start20_1.SetActive(true);
+                star20_1.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_20() == 2)
             {
-                start20_1.SetActive(true);
-                start20_2.SetActive(true);
+                star20_1.SetActive(true);
+                star20_2.SetActive(true);
             }
 
             if (GameManager.instance.GetStar_20() == 3)
             {
-                start20_1.SetActive(true);
-                start20_2.SetActive(true);
-                start20_3.SetActive(true);
+                star20_1.SetActive(true);
+                star20_2.SetActive(true);
+                star20_3.SetActive(true);
             }
         }
     }
