@@ -76,7 +76,7 @@ public class Player : MonoBehaviour
     /// Makes the "Target" sound play only once per scene load, on the first physics step where the
     /// score reaches TargetScore.
     /// </summary>
-    bool SoundTemp = true;
+    bool isTargetSoundPending = true;
 
     void Start()
     {
@@ -142,9 +142,9 @@ public class Player : MonoBehaviour
 
         // Reaching the target only plays a cue here. Winning is decided later, when the end
         // trigger calls WinProc.
-        if (GameManager.instance.score >= TargetScore && SoundTemp)
+        if (GameManager.instance.score >= TargetScore && isTargetSoundPending)
         {
-            SoundTemp = false;
+            isTargetSoundPending = false;
             SoundManager.instance.PlaySound( "Target" );
         }
 
