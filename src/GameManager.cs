@@ -19,8 +19,8 @@ public class GameManager : MonoBehaviour {
 	public int GetSound(){
 		return PlayerPrefs.GetInt ("Sound");
 	}
-	public void SetMusic(int Sound){
-		PlayerPrefs.SetInt ("Music", Sound);
+	public void SetMusic(int Music){
+		PlayerPrefs.SetInt ("Music", Music);
 	}
 	public int GetMusic(){
 		return PlayerPrefs.GetInt ("Music");
